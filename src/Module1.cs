@@ -16,14 +16,14 @@ internal partial class Module1
         List<string> ret = new List<string>();
         foreach (string line in list)
         {
-            ret.Add(Ixreto.retrycopy.ResUtil.getString("Result:") + "\t" + line);
+            ret.Add(retrycopy.ResUtil.getString("Result:") + "\t" + line);
         }
         return ret;
     }
 
     internal static string GetSizeText(long size)
     {
-        string formatted = Ixreto.AmbLib.FormatSize(size);
+        string formatted = Ambiesoft.AmbLib.FormatSize(size);
         // The exact byte count comes first, with the readable form in parentheses after it.
         return string.Format("{0} ({1})", size, formatted);
     }
@@ -64,7 +64,7 @@ internal partial class Module1
         }
         catch (Exception ex)
         {
-            Ixreto.CppUtils.Alert(ex);
+            Ambiesoft.CppUtils.Alert(ex);
         }
     }
 
@@ -91,7 +91,7 @@ internal partial class Module1
         // This must run before the first window is created, or it throws
         // InvalidOperationException.
         Application.SetCompatibleTextRenderingDefault(false);
-        Application.Run(new Ixreto.retrycopy.FormMain());
+        Application.Run(new retrycopy.FormMain());
         return 0;
     }
 

@@ -31,7 +31,7 @@ namespace retrycopy
         RR_CANCEL = 3,
     }
 
-    internal delegate UserResponceOfFail RSDLLLLDwIDelegate(string source, long positionError, long sectorSize, uint error, int tryCount);
+    internal delegate READERROR_RESPONSE RSDLLLLDwIDelegate(string source, long positionError, long sectorSize, uint error, int tryCount);
 
-    internal delegate UserResponceOfFail RSDLLLLDwIIDelegate(string source, long positionError, long sectorSize, uint error, int tryCount, int flags);
+    internal delegate READERROR_RESPONSE RSDLLLLDwIIDelegate(string source, long positionError, long sectorSize, uint error, int tryCount, int flags);
 }
