@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    // The files give this no work.
+    // Nothing to do here.
     private static void epl(bool b)
     {
     }
